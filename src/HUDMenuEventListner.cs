@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections;
 using UnityStandardAssets.Vehicles.Car;
 using System.Collections.Generic;
+using System.Linq;
 /// <summary>
 /// HUD for one race: polls touch flags and tilt each physics step to drive the car, counts the
 /// level timer down, and keeps the star preview in step with time left or stunt score lead.
@@ -281,10 +282,10 @@ public class HUDMenuEventListner : MonoBehaviour
 			}
 			else if (time > 0 && GPS.levelData != null && GPS.levelData.type == LevelsData.LevelType.StuntMode)
 			{
-				// Each rival overwrites the result, so the stars shown reflect only the last rival
-				// in the list, not the weakest lead. A lead of 2000 or more gives 3, 1000 to 1999
-				// gives 2, less gives 1.
-				foreach (GameObject i in GPS.levelData.Rivals)
+				// Each rival overwrites the result, so they are taken from the lowest score up and
+				// the stars shown reflect the weakest lead. A lead of 2000 or more gives 3, 1000 to
+				// 1999 gives 2, less gives 1.
+				foreach (GameObject i in GPS.levelData.Rivals.OrderBy(r => r.GetComponent<CarController>().score))
 				{
 					if (GPS.hud.totolScore_Num - (i.GetComponent<UnityStandardAssets.Vehicles.Car.CarController>().score) >= 2000)
 					{

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class CameraAnimation1 : MonoBehaviour
+{
+	public bool camOffCheck;
+}

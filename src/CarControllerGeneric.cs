@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class CarControllerGeneric : MonoBehaviour
+{
+	public int checkPoint_Collected;
+}
