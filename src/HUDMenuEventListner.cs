@@ -106,6 +106,7 @@ public class HUDMenuEventListner : MonoBehaviour
 		isAccel = false;
 		isLeft = false;
 		isRight = false;
+		isBoost = false;
 		steerPressedTime = 0f;
 		accelPressedTime = 0f;
 		brakePressedTime = 0f;
