@@ -120,9 +120,14 @@ public static class Scenes
 			object[] parts = Enumerable.Range(0, field.FieldType.IsArray ? 2 : 1)
 				.Select(i => new GameObject(field.FieldType.IsArray ? field.Name + i : field.Name))
 				.Select(go => part == typeof(GameObject) ? (object)go : go.AddComponent(part)).ToArray();
+			if (!field.FieldType.IsArray)
+			{
+				field.SetValue(hud, parts[0]);
+				continue;
+			}
 			Array array = Array.CreateInstance(part, parts.Length);
 			parts.CopyTo(array, 0);
-			field.SetValue(hud, field.FieldType.IsArray ? array : parts[0]);
+			field.SetValue(hud, array);
 		}
 		hud.timeRatio = new[] { 0.6f, 0.3f };
 		hud.boostBtn.AddComponent<TweenScale>();

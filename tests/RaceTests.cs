@@ -20,6 +20,8 @@ public abstract class SceneTest
 	}
 
 	protected static GameManager.GameState State => SingeltonBase<GameManager>.Instance.GetCurrentGameState();
+
+	protected static string Stars(HUDMenuEventListner hud) => $"{hud.Star1Filled.activeSelf}{hud.Star2Filled.activeSelf}{hud.Star3Filled.activeSelf}";
 }
 
 public class RaceTests : SceneTest
@@ -27,7 +29,6 @@ public class RaceTests : SceneTest
 	HUDMenuEventListner hud;
 	VehicleParent Car => hud.GPS.playerCar.GetComponent<VehicleParent>();
 	static AudioSource Music => GameObject.Find("SoundManager").GetComponent<AudioSource>();
-	string Stars => $"{hud.Star1Filled.activeSelf}{hud.Star2Filled.activeSelf}{hud.Star3Filled.activeSelf}";
 
 	void Race(Type type) => hud = Scenes.Race(type);
 
@@ -114,12 +115,12 @@ public class RaceTests : SceneTest
 		hud.OnPressUp();
 		PlayerLoop.Run(1);
 		Assert.Equal(0f, car.position.y);
+		hud.OnReleaseUp();
 		hud.GPS.airControlCheck = true;
 		foreach ((Action press, Action release, float x, float y) in new (Action, Action, float, float)[] {
 			(hud.OnPressUp, hud.OnReleaseUp, 0f, 0.6f), (hud.OnPressDown, hud.OnReleaseDown, 0f, -0.6f),
 			(hud.OnPressLeft, hud.OnReleaseLeft, -0.6f, 0f), (hud.OnPressRight, hud.OnReleaseRight, 0.6f, 0f) })
 		{
-			hud.OnReleaseUp();
 			car.position = Vector3.zero;
 			press();
 			PlayerLoop.Run(1);
@@ -135,7 +136,7 @@ public class RaceTests : SceneTest
 		Race(Type.CheckPointMode);
 		PlayerLoop.Run(1500);
 		Assert.Equal("39", hud.timerLabel.text);
-		Assert.Equal("TrueTrueFalse", Stars);
+		Assert.Equal("TrueTrueFalse", Stars(hud));
 		hud.GPS.playerCar.GetComponent<CarControllerGeneric>().checkPoint_Collected = 5;
 		PlayerLoop.Run(1);
 		Assert.Equal(GameManager.GameState.LEVELCOMPLETE, State);
@@ -159,7 +160,7 @@ public class RaceTests : SceneTest
 	{
 		Race(Type.CrownMode);
 		PlayerLoop.Run(2500);
-		Assert.Equal("TrueFalseFalse", Stars);
+		Assert.Equal("TrueFalseFalse", Stars(hud));
 		hud.GPS.GamePlayStatus = GameplayScript.GameStatus.CanBeCompleted;
 		PlayerLoop.Run(1);
 		Assert.Equal(GameManager.GameState.LEVELCOMPLETE, State);
@@ -183,7 +184,7 @@ public class RaceTests : SceneTest
 		Assert.True(hud.stunt_Score_text.gameObject.activeSelf);
 		PlayerLoop.Run(1);
 		Assert.False(hud.stunt_Score_text.gameObject.activeSelf);
-		Assert.Equal("TrueTrueFalse", Stars);
+		Assert.Equal("TrueTrueFalse", Stars(hud));
 		hud.GPS.levelData.Rivals[0].GetComponent<CarController>().score = 1499;
 		PlayerLoop.Run(3500);
 		Assert.Equal(GameManager.GameState.LEVELCOMPLETE, State);

@@ -18,7 +18,7 @@ public class RuleTests : SceneTest
 		hud.timePerLevel = 100f;
 		hud.time = left + 0.02f;
 		PlayerLoop.Run(1);
-		Assert.Equal(stars, $"{hud.Star1Filled.activeSelf}{hud.Star2Filled.activeSelf}{hud.Star3Filled.activeSelf}");
+		Assert.Equal(stars, Stars(hud));
 		Assert.Equal(stars.Split("True").Length - 1, UserPrefs.starsForCurrentLevel);
 	}
 
