@@ -591,8 +591,9 @@ public class HUDMenuEventListner : MonoBehaviour
 	{
 		isBoost = false;
 		Camera.main.GetComponent<MotionBlur>().enabled = false;
-		isAccel = false;
-		if (vp != null)
+		// soundChanged is true from accelerate's press to its release, so a held accelerate keeps driving.
+		isAccel = soundChanged;
+		if (vp != null && !isAccel)
 		{
 			vp.SetAccel(0f);
 		}

@@ -105,6 +105,13 @@ public class RaceTests : SceneTest
 		PlayerLoop.Run(1);
 		hud.onReleaseBoost();
 		Assert.False(Car.boostButton || Camera.main.GetComponent<MotionBlur>().enabled);
+		hud.onPressAccelerateForward(true);
+		hud.onPressBoost(true);
+		PlayerLoop.Run(1);
+		hud.onReleaseBoost();
+		Assert.Equal(1f, Car.accelInput);
+		PlayerLoop.Run(1);
+		Assert.Equal(1f, Car.accelInput);
 	}
 
 	[Fact]
