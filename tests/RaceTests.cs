@@ -101,14 +101,11 @@ public class RaceTests : SceneTest
 		float empty = hud.boostSprite.fillAmount;
 		PlayerLoop.Run(10);
 		Assert.Equal(empty + 0.005, hud.boostSprite.fillAmount, 4);
-		hud.onPressBoost(true);
-		PlayerLoop.Run(1);
-		hud.onReleaseBoost();
-		Assert.False(Car.boostButton || Camera.main.GetComponent<MotionBlur>().enabled);
 		hud.onPressAccelerateForward(true);
 		hud.onPressBoost(true);
 		PlayerLoop.Run(1);
 		hud.onReleaseBoost();
+		Assert.False(Car.boostButton || Camera.main.GetComponent<MotionBlur>().enabled);
 		Assert.Equal(1f, Car.accelInput);
 		PlayerLoop.Run(1);
 		Assert.Equal(1f, Car.accelInput);
