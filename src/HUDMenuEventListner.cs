@@ -766,9 +766,6 @@ public class HUDMenuEventListner : MonoBehaviour
 		Time.timeScale = 1;
 	}
 
-	static Dictionary<string, int> jl;
-
-	static Dictionary<string, int> jm;
 	/// <summary>
 	/// Rivals fill the opponent labels in list order; more rivals than labels throws out of range.
 	/// </summary>
