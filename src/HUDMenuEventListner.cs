@@ -288,21 +288,21 @@ public class HUDMenuEventListner : MonoBehaviour
 				// 1999 gives 2, less gives 1.
 				foreach (GameObject i in GPS.levelData.Rivals.OrderBy(r => r.GetComponent<CarController>().score))
 				{
-					if (GPS.hud.totolScore_Num - (i.GetComponent<UnityStandardAssets.Vehicles.Car.CarController>().score) >= 2000)
+					if (GPS.hud.totolScore_Num - (i.GetComponent<CarController>().score) >= 2000)
 					{
 						UserPrefs.starsForCurrentLevel = 3;
 						Star1Filled.SetActive(true);
 						Star2Filled.SetActive(true);
 						Star3Filled.SetActive(true);
 					}
-					else if (GPS.hud.totolScore_Num - (i.GetComponent<UnityStandardAssets.Vehicles.Car.CarController>().score) >= 1000 && GPS.hud.totolScore_Num - (i.GetComponent<UnityStandardAssets.Vehicles.Car.CarController>().score) < 2000)
+					else if (GPS.hud.totolScore_Num - (i.GetComponent<CarController>().score) >= 1000 && GPS.hud.totolScore_Num - (i.GetComponent<CarController>().score) < 2000)
 					{
 						UserPrefs.starsForCurrentLevel = 2;
 						Star1Filled.SetActive(true);
 						Star2Filled.SetActive(true);
 						Star3Filled.SetActive(false);
 					}
-					else if (GPS.hud.totolScore_Num - (i.GetComponent<UnityStandardAssets.Vehicles.Car.CarController>().score) < 1000)
+					else if (GPS.hud.totolScore_Num - (i.GetComponent<CarController>().score) < 1000)
 					{
 						UserPrefs.starsForCurrentLevel = 1;
 						Star1Filled.SetActive(true);
