@@ -54,10 +54,10 @@ public class HUDMenuEventListner : MonoBehaviour
 	public GameObject Star2Filled;
 	public GameObject Star3Filled;
 	//Touch Controls
-	private bool isUp;
-	private bool isDown;
-	private bool isLeftt;
-	private bool isRightt;
+	private bool isAirUp;
+	private bool isAirDown;
+	private bool isAirLeft;
+	private bool isAirRight;
 	public static float steerPressedTime;
 	public static float accelPressedTime;
 	public static float brakePressedTime;
@@ -169,13 +169,13 @@ public class HUDMenuEventListner : MonoBehaviour
 		// Air control moves the transform directly, 30 units per second, one direction at a time
 		// in the order up, down, left, right.
 		if (GPS.airControlCheck) {
-			if (isUp) {
+			if (isAirUp) {
 				car.transform.Translate (0f, Time.deltaTime * 30, 0);
-			} else if (isDown) {
+			} else if (isAirDown) {
 				car.transform.Translate (0f, Time.deltaTime * -30, 0);
-			} else if (isLeftt) {
+			} else if (isAirLeft) {
 				car.transform.Translate (Time.deltaTime * -30, 0.0f, 0);
-			} else if (isRightt) {
+			} else if (isAirRight) {
 				car.transform.Translate (Time.deltaTime * 30, 0.0f, 0);
 			}
 		}
@@ -557,35 +557,35 @@ public class HUDMenuEventListner : MonoBehaviour
 	}
 	public void OnPressUp()
 	{
-		isUp = true;
+		isAirUp = true;
 	}
 	public void OnReleaseUp()
 	{
-		isUp = false;
+		isAirUp = false;
 	}
 	public void OnPressDown()
 	{
-		isDown = true;
+		isAirDown = true;
 	}
 	public void OnReleaseDown()
 	{
-		isDown = false;
+		isAirDown = false;
 	}
 	public void OnPressLeft()
 	{
-		isLeftt = true;
+		isAirLeft = true;
 	}
 	public void OnReleaseLeft()
 	{
-		isLeftt = false;
+		isAirLeft = false;
 	}
 	public void OnPressRight()
 	{
-		isRightt = true;
+		isAirRight = true;
 	}
 	public void OnReleaseRight()
 	{
-		isRightt = false;
+		isAirRight = false;
 	}
 	public void onReleaseBoost()
 	{
