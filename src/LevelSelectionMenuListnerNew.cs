@@ -120,7 +120,7 @@ public class LevelSelectionMenuListnerNew : MonoBehaviour
         }
         else
         {
-            GameObject ClickMsg = Instantiate(Resources.Load("MenusNew/SubMenusNew/LevelNotUnLocked")) as GameObject;
+            Instantiate(Resources.Load("MenusNew/SubMenusNew/LevelNotUnLocked"));
         }
 
     }
